@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class TextMeshPatcherForAllScreens : MonoBehaviour {
+
+	private float IdealScreenWeight = 2000f;
+
+	void Start () {
+	}
+}
