@@ -186,7 +186,7 @@ public class BabyExpression : MonoBehaviour {
 	{
 		if(isPlay)
 		{
-			
+			StartCoroutine(Happy_Coroutine(smileHoldTime));
 		}
 	}
 	IEnumerator Happy_Coroutine(float time)

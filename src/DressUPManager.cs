@@ -50,12 +50,10 @@ public class DressUPManager : MonoBehaviour {
 	
 	
 	
-	/// <summary>
-	/// Hair is not reset here, so the last hair choice survives a reset.
-	/// </summary>
 	public static void ResetDressUp(){
 		
 		dress = 0;
+		hair = 0;
 		top=11;
 		bottom=11;
 		shoes = 0;

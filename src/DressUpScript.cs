@@ -686,8 +686,7 @@ public class DressUpScript : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Counts only during user mode; after 5 idle seconds a random idle animation plays. Range(0,2)
-	/// returns only 0 or 1, so case 2 is never reached.
+	/// Counts only during user mode; after 5 idle seconds one of the three idle animations plays.
 	/// </summary>
 	IEnumerator IdleAnimationPlay(){
 		
@@ -703,7 +702,7 @@ public class DressUpScript : MonoBehaviour {
 			{
 				animatiomTime = 0;
 				BabyExpression.Instance.Sad(2);
-				int rnd = Random.Range(0,2);
+				int rnd = Random.Range(0,3);
 				switch(rnd)
 				{
 				case 0 : Baby.animator.CrossFade("turning hands left-right 0",0);

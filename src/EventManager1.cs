@@ -10,17 +10,17 @@ public class EventManager1 : MonoBehaviour {
 	
 	void Update(){
 
-		// Right click stops the effect; both events throw if nothing has subscribed.
+		// Right click stops the effect; both throw if no ScaleTeleportScript has been enabled.
 		if(PRIDALIN.InputX.GetMouseButtonDown(1)){
 			
-			stopEffect();
+			ScaleTeleportScript.stopEffect();
 		}
 		
 	}
 	
 	void OnMouseUpAsButton(){
 	
-		startEffect();
+		ScaleTeleportScript.startEffect();
 			
 	}
 	

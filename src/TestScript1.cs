@@ -50,7 +50,7 @@ public class TestScript1 : MonoBehaviour {
 	{
 		print("asdf");
 		stopAll();
-		abc_1=abc1_co(abc);
+		StartCoroutine(abc_1=abc1_co(abc));
 			}
 
 	IEnumerator abc1_co(float abc)
@@ -63,7 +63,7 @@ public class TestScript1 : MonoBehaviour {
 	void abc2(float abc)
 	{
 		stopAll();
-		abc_2=abc2_co(abc);
+		StartCoroutine(abc_2=abc2_co(abc));
 	}
 
 	IEnumerator abc2_co(float abc)
@@ -76,7 +76,7 @@ public class TestScript1 : MonoBehaviour {
 	void abc3(float abc)
 	{
 		stopAll();
-		abc_3=abc3_co(abc);
+		StartCoroutine(abc_3=abc3_co(abc));
 	}
 	
 	IEnumerator abc3_co(float abc)
@@ -89,7 +89,7 @@ public class TestScript1 : MonoBehaviour {
 	void abc4(float abc)
 	{
 		stopAll();
-		abc_4=abc4_co(abc);
+		StartCoroutine(abc_4=abc4_co(abc));
 	}
 	
 	IEnumerator abc4_co(float abc)

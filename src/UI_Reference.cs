@@ -87,9 +87,9 @@ public class UI_Reference : MonoBehaviour
 			EventManager.OnClick(button[6]);
 			break;
 			
-		// Necklace leaves the none button in whatever state the previous category set.
 		case "Necklace":
 			tempTexture = necklaceTexture;
+			noneButton.SetActive(true);
 			EventManager.OnClick(button[7]);
 			break;
 			
