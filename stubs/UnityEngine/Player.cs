@@ -99,6 +99,7 @@ namespace UnityEngine
 			destroyQueue.Clear();
 			scenes.Clear();
 			pendingScene = -1;
+			scene = null;
 			now = 0;
 			Time.frameCount = 0;
 			Input.Clear();
