@@ -1,5 +1,5 @@
 // Stand-ins for parts of the cross-promotion service: its button sound setting, its more button
-// and its exit pop-up. They keep what the game hands them and show nothing.
+// and its exit pop-up. They show nothing.
 using UnityEngine;
 
 namespace PRIDALIN.Promotion
@@ -7,31 +7,21 @@ namespace PRIDALIN.Promotion
 	public class PRIDALINPromotionExtraConfig {
 		
 		public static readonly PRIDALINPromotionExtraConfig Instance = new PRIDALINPromotionExtraConfig();
-		public AudioClip buttonSound;
-		public float volume;
 		
-		public void SetConfig(AudioClip clip, float clipVolume){
-			buttonSound = clip;
-			volume = clipVolume;
-		}
+		public void SetConfig(AudioClip clip, float volume){ }
 	}
 	
 	public class MoreButtonManager {
 		
 		public static readonly MoreButtonManager instance = new MoreButtonManager();
-		public Renderer moreButton;
 		
-		public void SetMoreButton(Renderer renderer){
-			moreButton = renderer;
-		}
+		public void SetMoreButton(Renderer renderer){ }
 	}
 	
 	// The exit pop-up would come up on Escape at the home view.
 	public static class PRIDALINExitPopupInteraction {
 		
-		public static bool homeView;
-		
-		public static void HomeViewStarted(){ homeView = true; }
-		public static void HomeViewEnded(){ homeView = false; }
+		public static void HomeViewStarted(){ }
+		public static void HomeViewEnded(){ }
 	}
 }
