@@ -9,6 +9,10 @@ public class ScaleTeleportScript : MonoBehaviour {
 	public static ClickAction startEffect;
 	public static ClickAction stopEffect;
 	
+	void Awake() {
+		scale = transform.localScale;
+	}
+	
 	/// <summary>
 	/// Only the most recently enabled instance is bound to the static effect delegates.
 	/// </summary>

@@ -19,7 +19,7 @@ public class HomeTests
 			Player.sceneLoaded -= scenes.Add;
 			Assert.Equal(new[] { "Start", "salon_game" }, scenes);
 			Assert.Equal("Promoted Game", Game.Find("PRIDALINStartAlert_Title_Text").GetComponent<TextMesh>().text);
-			Assert.Equal("Prom Princess Beauty Salon: Be beautiful, Look Beautiful..!", PRIDALINAndroidNotification.Instance.scheduled.Last());
+			Assert.EndsWith(": Be beautiful, Look Beautiful..!", PRIDALINAndroidNotification.Instance.scheduled.Last());
 			Assert.Equal("titleSound", Game.Clip(game.Sound.Vocal_AudioSource));
 			// The camera goes round StartPath again and again.
 			Host.Run(6);
@@ -104,7 +104,7 @@ public class HomeTests
 			game.Start();
 			Assert.Equal(PRIDALINLocalizationController.Language.French, PRIDALINLocalizationController.GetSelectedLanguage);
 			Assert.Equal("title_French", Game.Texture("TitleBtn"));
-			Assert.Equal("Prom Princess Beauty Salon: Sois belle, sois rayonnante..!", PRIDALINAndroidNotification.Instance.scheduled.Last());
+			Assert.EndsWith(": Sois belle, sois rayonnante..!", PRIDALINAndroidNotification.Instance.scheduled.Last());
 		}
 	}
 

@@ -207,6 +207,10 @@ public class PartsTests
 			Host.Run(30);
 			Host.Tap("Wardrobe");
 			Host.Run(8);
+			// Before any pulse a right click leaves the reset button at its own size.
+			Transform reset = Game.Find("ResetBtn").transform;
+			Host.Key(KeyCode.Mouse1);
+			Assert.Equal(1, reset.localScale.x);
 			Transform top = Game.Find("Top").transform, bottom = Game.Find("Bottom").transform;
 			Host.Tap("Top");
 			Host.Run(0.5f);
@@ -222,7 +226,6 @@ public class PartsTests
 			Host.Tap("item1");
 			GameObject back = Game.Find("BackBtn");
 			Assert.Equal(0.3f, Game.Effect(back, "_Effect"));
-			Transform reset = Game.Find("ResetBtn").transform;
 			Host.Tap("ResetBtn");
 			Host.Run(0.3f);
 			Assert.True(reset.localScale.x > 1);
