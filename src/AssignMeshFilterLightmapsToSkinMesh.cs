@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// PrepareForBake adds static MeshFilter and MeshRenderer copies of each skinned mesh for lightmap
@@ -96,10 +97,10 @@ public class AssignMeshFilterLightmapsToSkinMesh : MonoBehaviour {
 				string [] parts = curr.Split(',');
 				
 				Vector4 offset = new Vector4(
-					float.Parse(parts[1]),
-					float.Parse(parts[2]),
-					float.Parse(parts[3]),
-					float.Parse(parts[4])
+					float.Parse(parts[1], CultureInfo.InvariantCulture),
+					float.Parse(parts[2], CultureInfo.InvariantCulture),
+					float.Parse(parts[3], CultureInfo.InvariantCulture),
+					float.Parse(parts[4], CultureInfo.InvariantCulture)
 				);
 				
 				PatchMesh(renderer.sharedMesh,offset);
@@ -238,10 +239,10 @@ public class AssignMeshFilterLightmapsToSkinMesh : MonoBehaviour {
 		for (int i=0; i<bakeDatas.Count; i++) {
 			var data = bakeDatas[i];
 			configData+= data.meshRenderer.gameObject.name
-				+"," +data.meshRenderer.lightmapScaleOffset.x
-					+"," +data.meshRenderer.lightmapScaleOffset.y
-					+"," +data.meshRenderer.lightmapScaleOffset.z
-					+"," +data.meshRenderer.lightmapScaleOffset.w + "\n";
+				+"," +data.meshRenderer.lightmapScaleOffset.x.ToString(CultureInfo.InvariantCulture)
+					+"," +data.meshRenderer.lightmapScaleOffset.y.ToString(CultureInfo.InvariantCulture)
+					+"," +data.meshRenderer.lightmapScaleOffset.z.ToString(CultureInfo.InvariantCulture)
+					+"," +data.meshRenderer.lightmapScaleOffset.w.ToString(CultureInfo.InvariantCulture) + "\n";
 		}
 	}
 	

@@ -324,8 +324,8 @@ public class DressUpScript : MonoBehaviour {
 		// stopped after one second, then the doors are snapped back.
 		StopCoroutine("OpenSafeDoor");
 	
-		safeDoor.rotation = new Quaternion(0,0,0,0);
-		safeDoor1.rotation = new Quaternion(0,0,0,0);
+		safeDoor.rotation = Quaternion.identity;
+		safeDoor1.rotation = Quaternion.identity;
 		
 		// Hiding the main camera leaves the UI camera showing the baby, moved and scaled to
 		// UI-camera space.
@@ -600,7 +600,7 @@ public class DressUpScript : MonoBehaviour {
 	
 	void CloseMainDoor(){
 		
-		mainDoor.rotation = new Quaternion(0,0,0,0);
+		mainDoor.rotation = Quaternion.identity;
 		
 	}
 	

@@ -1136,6 +1136,7 @@ public class HomeScreen : MonoBehaviour {
         hairCutDone = false;
         zaduDone = false;
         clipartViewOn = false;
+        clipartSelectedBool = false;
         clipartCompleted = false;
     }
     void VariablesReset()

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using PRIDALIN;
 using PRIDALIN.Ads;
 using PRIDALIN.Promotion;
@@ -97,6 +98,9 @@ public class PartsTests
 	[Fact]
 	public void LightmapToolBakesAssignsAndPatchesTheSkinnedMeshes()
 	{
+		// A device with comma decimals writes and reads the config with points all the same.
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 		using (Game game = new Game())
 		{
 			AssignMeshFilterLightmapsToSkinMesh tool = null;
@@ -119,7 +123,7 @@ public class PartsTests
 			baked.lightmapScaleOffset = new Vector4(0.5f, 0.5f, 0.25f, 0);
 			tool.AssignToSkinMesh();
 			Assert.Equal(2, skin.lightmapIndex);
-			Assert.Equal(string.Format("body,{0},{0},{1},{2}\n", 0.5f, 0.25f, 0f), tool.configData);
+			Assert.Equal("body,0.5,0.5,0.25,0\n", tool.configData);
 			tool.ShowSkinMesh();
 			Assert.True(skin.enabled && !baked.enabled);
 			tool.HideSkinMesh();
@@ -136,6 +140,7 @@ public class PartsTests
 			tool.enabled = false;
 			Assert.Equal(new Vector3(1, 1, 0), (Vector3)mesh.uv2[0]);
 		}
+		CultureInfo.CurrentCulture = culture;
 	}
 
 	[Fact]
