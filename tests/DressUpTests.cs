@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// JOBS.md 10 to 14: the dress-up room.
+// The dress-up room.
 public class DressUpTests
 {
 	static DressUpScript Room { get { return Object.FindObjectOfType<DressUpScript>(); } }

@@ -5,7 +5,7 @@ using PRIDALIN.Ads;
 using UnityEngine;
 using Xunit;
 
-// JOBS.md 1 to 5: the start and the home screen.
+// The start and the home screen.
 public class HomeTests
 {
 	[Fact]

@@ -6,7 +6,7 @@ using PRIDALIN.Promotion;
 using UnityEngine;
 using Xunit;
 
-// JOBS.md 15 to 20: the parts the scenes and scripts use.
+// The parts the scenes and scripts use.
 public class PartsTests
 {
 	static Camera Camera(string name, float x, float y, float z)

@@ -2,7 +2,7 @@ using PRIDALIN;
 using UnityEngine;
 using Xunit;
 
-// JOBS.md 6 to 9: the salon.
+// The salon.
 public class SalonTests
 {
 	[Fact]
