@@ -95,7 +95,7 @@ public class HomeScreen : MonoBehaviour {
     public ParticleSystem playParticle;
     public static bool Gamestarted;
 
-    float y1=0; float y2=0; float y3=0; float y4=0; float y5=0;
+    float showerProgress=0; float dryerProgress=0; float cutProgress=0; float sweepProgress=0; float rubProgress=0;
     int leftEyeBlinkIndex = 0;
     int rightEyeBlinkIndex = 1;
     bool isCorountine;
@@ -231,34 +231,34 @@ public class HomeScreen : MonoBehaviour {
                
 
                 // Shower step: each frame the shower is within 2 units of a point offset from the
-                // hair, y1 grows by 0.3, so the wet blend shape reaches 100 after about 334 frames
-                // in range.
+                // hair, showerProgress grows by 0.3, so the wet blend shape reaches 100 after about
+                // 334 frames in range.
                 if (DragChecking.IsReach(draggables[1].transform.position, (hairPos.position + new Vector3(0.9f, 0.2f, 0f)), 2f))
                 {
                     roundIndication.SetActive(false);
                     // The completion check reads the weight set on an earlier frame, so the branch
-                    // below fires on the first frame after y1 has passed 100.
+                    // below fires on the first frame after showerProgress has passed 100.
                     float v = hairBlendShape.GetBlendShapeWeight(0);
-                    y1 += 0.3f;
+                    showerProgress += 0.3f;
                     ProgressID = 1;
 
                     // _CutOff expects a 0..1 fill, which is why the 0..100 counters are scaled by
-                    // 0.01; for example, y1 = 45 gives a cut-off of 0.45.
-                    MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", y1 * 0.01f);
+                    // 0.01; for example, showerProgress = 45 gives a cut-off of 0.45.
+                    MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", showerProgress * 0.01f);
 
                     // The else branch runs on every later frame the shower stays in range, but
                     // ForceRemoveDragged and hiding the shower end the drag at once.
                     if (v < 100)
                     {
-                        hairBlendShape.SetBlendShapeWeight(0, y1);
+                        hairBlendShape.SetBlendShapeWeight(0, showerProgress);
                     }
                     else
                     {
                         taskcompletionParticle.Play();
                         waterFallingParticles.gameObject.SetActive(true);
-                        // y2 is still 0 here, so the bar is reset to empty before the dryer step
-                        // starts.
-                        MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", y2 * 0.01f);
+                        // dryerProgress is still 0 here, so the bar is reset to empty before the
+                        // dryer step starts.
+                        MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", dryerProgress * 0.01f);
                         PRIDALINSingleton<PRIDALINDrag2D>.Instance.ForceRemoveDragged();
                         draggables[1].SetActive(false);
                         draggables[2].SetActive(true);
@@ -280,10 +280,10 @@ public class HomeScreen : MonoBehaviour {
                         roundIndication.SetActive(false);
                         // The rubbing counter is already on a 0..1 scale, unlike the others; at
                         // 0.03 per frame it reaches 1 after about 34 frames in range.
-                        y5 += 0.03f;
+                        rubProgress += 0.03f;
                         mainShampooDrop.SetActive(false);
 
-                        if (y5 < 1)
+                        if (rubProgress < 1)
                         {
                             shampooParticles.gameObject.SetActive(true);
                         }
@@ -291,13 +291,14 @@ public class HomeScreen : MonoBehaviour {
                         {
                             shampooApplied = true;
                         }
-                        // y5 is passed without the 0.01 scale because it already runs from 0 to 1.
-                        MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", y5);
+                        // rubProgress is passed without the 0.01 scale because it already runs from
+                        // 0 to 1.
+                        MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", rubProgress);
                         if (shampooApplied)
                         {
                             // When rubbing finishes, the bar is switched to the shower counter,
-                            // y1, for the next step.
-                            MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", y1 * 0.01f);
+                            // showerProgress, for the next step.
+                            MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", showerProgress * 0.01f);
                             taskcompletionParticle.Play();
                             ProgressBar.SetActive(true);
                             shampooDoneCompletely = true;
@@ -314,16 +315,16 @@ public class HomeScreen : MonoBehaviour {
                     if (DragChecking.IsReach(draggables[2].transform.position, (hairPos.position + new Vector3(1.2f, 0.2f, 0f)), 2f))
                     {
                         // Dryer step: this runs only after shampooDoneCompletely, and it uses
-                        // blend shape 1 with counter y2 and the same 0.3-per-frame rate as the
-                        // shower.
+                        // blend shape 1 with counter dryerProgress and the same 0.3-per-frame rate
+                        // as the shower.
                         float v = hairBlendShape.GetBlendShapeWeight(1);
                         roundIndication.SetActive(false);
-                        y2 += 0.3f;
-                        MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", y2 * 0.01f);
+                        dryerProgress += 0.3f;
+                        MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", dryerProgress * 0.01f);
 
                         if (v < 100)
                         {
-                            hairBlendShape.SetBlendShapeWeight(1, y2);
+                            hairBlendShape.SetBlendShapeWeight(1, dryerProgress);
                         }
                         else
                         {
@@ -345,18 +346,19 @@ public class HomeScreen : MonoBehaviour {
                 }
                 else if (!hairCutDone)
                 {
-                    // Haircut step: cutting lowers the dried-hair shape (y2) while raising the cut
-                    // shape (y3), so one fades into the other as the cut progresses.
+                    // Haircut step: cutting lowers the dried-hair shape (dryerProgress) while
+                    // raising the cut shape (cutProgress), so one fades into the other as the cut
+                    // progresses.
                     if (DragChecking.IsReach(draggables[4].transform.position, hairPos.position, 1f))
                     {
                         float v = hairBlendShape.GetBlendShapeWeight(2);
-                        y2 -= 0.3f; y3 += 0.3f;
+                        dryerProgress -= 0.3f; cutProgress += 0.3f;
                         roundIndication.SetActive(false);
-                        MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", y3 * 0.01f);
+                        MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", cutProgress * 0.01f);
                         if (v < 100)
                         {
-                            hairBlendShape.SetBlendShapeWeight(1, y2);
-                            hairBlendShape.SetBlendShapeWeight(2, y3);
+                            hairBlendShape.SetBlendShapeWeight(1, dryerProgress);
+                            hairBlendShape.SetBlendShapeWeight(2, cutProgress);
                             hairCutParticles.Play();
                         }
                         else
@@ -407,9 +409,9 @@ public class HomeScreen : MonoBehaviour {
                     // is active, with no distance check; 100 / 0.3 gives about 334 frames of
                     // dragging.
                     hairFallingParticles.Play();
-                    y4 += 0.3f;
-                    MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", y4 * 0.01f);
-                    if (y4>=100)
+                    sweepProgress += 0.3f;
+                    MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", sweepProgress * 0.01f);
+                    if (sweepProgress>=100)
                     {
                         hairDust.SetActive(false);
                         rotateQuad.SetActive(false);
@@ -554,8 +556,8 @@ public class HomeScreen : MonoBehaviour {
         salonUITopPanel.SetActive(false);
         zadu.gameObject.SetActive(true);
         zaduTop.gameObject.SetActive(true);
-        // y4 is 0 at this point after a reset, so the bar starts empty for sweeping.
-        MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", y4 * 0.01f);
+        // sweepProgress is 0 at this point after a reset, so the bar starts empty for sweeping.
+        MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", sweepProgress * 0.01f);
     }
 
     IEnumerator ZaduComplete()
@@ -1119,8 +1121,8 @@ public class HomeScreen : MonoBehaviour {
         draggables[0].transform.localEulerAngles = new Vector3(0, 180, 0);
        
         ProgressBar.SetActive(false);
-        // y1 has just been reset to 0 by VariablesReset, so this empties the bar.
-        MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", y1 * 0.01f);
+        // showerProgress has just been reset to 0 by VariablesReset, so this empties the bar.
+        MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", showerProgress * 0.01f);
         waterFallingParticles.gameObject.SetActive(false);
         taskcompletionParticle.transform.position = new Vector3(60, 1.5f, -5.27f);
         Animation2D.DoAnimate(zadu, new Vector3(0f, 180f, 0f), Animation2D.AnimationMode.LocalEulerAngles, false, 0f, animCurve, 0.1f);
@@ -1141,7 +1143,7 @@ public class HomeScreen : MonoBehaviour {
     }
     void VariablesReset()
     {
-        y1 = 0f;  y2 = 0f;  y3 = 0f;  y4 = 0f; y5 = 0f;
+        showerProgress = 0f;  dryerProgress = 0f;  cutProgress = 0f;  sweepProgress = 0f; rubProgress = 0f;
         hairBlendShape.SetBlendShapeWeight(0, 0f);
         hairBlendShape.SetBlendShapeWeight(1, 0f);
         hairBlendShape.SetBlendShapeWeight(2, 0f);
@@ -1163,7 +1165,7 @@ public class HomeScreen : MonoBehaviour {
         Animation2D.DoAnimate(mainCam.transform, new Vector3(7.943298f, 90.69208f, 0f), Animation2D.AnimationMode.LocalEulerAngles, false, 1f, animCurve, 1f);
         yield return new WaitForSeconds(1f);
         SoundManager._Instance.PlayVocalForceWithoutForce(vocalClass.needNewHairStyle);
-        MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", y3 * 0.01f);
+        MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", cutProgress * 0.01f);
         salonUI.SetActive(true);
         
         draggables[4].SetActive(true);
