@@ -15,7 +15,7 @@ public class DragObjs : MonoBehaviour {
 	void Start() {
 		PRIDALINDrag2DConfig config = PRIDALINDrag2DConfig.GetDefaultConfig();
 		config.camera = fromCamera;
-		config.offset = Vector3.zero + new Vector3(1,1,-1);
+		config.offset = new Vector3(1,1,-1);
 		config.smoothLerp = true;
 		config.lerpSpeed = 30;
 		PRIDALINDrag2D.Instance.SetConfig(config);

@@ -102,7 +102,7 @@ public class DressUpScript : MonoBehaviour {
 		dressUpCamPosition = new Vector3(-3.6f, 1.6f, -5.4f);
 		makeUpCamPosition = new Vector3(-3.4f, 1.6f, -5.2f);
 		
-		startRotation = Quaternion.Euler(0,0,0);
+		startRotation = Quaternion.identity;
 		startCamRotation = Quaternion.Euler(0,180,0);
 		startUiRotation = Quaternion.Euler(0,180,0);
 		
@@ -532,8 +532,8 @@ public class DressUpScript : MonoBehaviour {
 			// Reads the quaternion y component, not an angle; -0.70 is about a 90° turn.
 			if(safeDoor.rotation.y<-0.70 && isUserMode == false) break;
 			
-			safeDoor.Rotate(0,-1.0f*70*Time.deltaTime,0);
-			safeDoor1.Rotate(0,1.0f*70*Time.deltaTime,0);
+			safeDoor.Rotate(0,-70*Time.deltaTime,0);
+			safeDoor1.Rotate(0,70*Time.deltaTime,0);
 			
 			yield return 0;
 			
@@ -545,8 +545,8 @@ public class DressUpScript : MonoBehaviour {
 			
 			if(drawer1.localPosition.z >= 0.25f) break;
 			
-			drawer1.Translate(0,0,1.0f*0.75f*Time.deltaTime);
-			drawer2.Translate(0,0,1.0f*1.2f*Time.deltaTime);
+			drawer1.Translate(0,0,0.75f*Time.deltaTime);
+			drawer2.Translate(0,0,1.2f*Time.deltaTime);
 			
 			yield return 0;
 			
@@ -559,8 +559,8 @@ public class DressUpScript : MonoBehaviour {
 			
 			if(drawer1.localPosition.z <= 0.15f) break;
 			
-			drawer1.Translate(0,0,-1.0f*0.75f*Time.deltaTime);
-			drawer2.Translate(0,0,-1.0f*1.2f*Time.deltaTime);
+			drawer1.Translate(0,0,-0.75f*Time.deltaTime);
+			drawer2.Translate(0,0,-1.2f*Time.deltaTime);
 			
 			yield return 0;
 			
@@ -577,7 +577,7 @@ public class DressUpScript : MonoBehaviour {
 			// second later.
 			if(mainDoor.rotation.y > 0.9f) break;
 			
-			mainDoor.Rotate(0,1.0f*75*Time.deltaTime,0);
+			mainDoor.Rotate(0,75*Time.deltaTime,0);
 			yield return 0;
 		}
 		

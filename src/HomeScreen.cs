@@ -146,7 +146,7 @@ public class HomeScreen : MonoBehaviour {
         PRIDALINDrag2DConfig config = PRIDALINDrag2DConfig.GetDefaultConfig();
         config.camera = fromCamera;
         // Dragged tools are offset from the touch point so the finger does not hide them.
-        config.offset = Vector3.zero + new Vector3(-0.5f, 1, -1);
+        config.offset = new Vector3(-0.5f, 1, -1);
         config.smoothLerp = true;
         config.lerpSpeed = 30f;
         PRIDALINSingleton<PRIDALINDrag2D>.Instance.SetConfig(config);
@@ -238,7 +238,6 @@ public class HomeScreen : MonoBehaviour {
                     roundIndication.SetActive(false);
                     // The completion check reads the weight set on an earlier frame, so the branch
                     // below fires on the first frame after showerProgress has passed 100.
-                    float v = hairBlendShape.GetBlendShapeWeight(0);
                     showerProgress += 0.3f;
                     ProgressID = 1;
 
@@ -248,7 +247,7 @@ public class HomeScreen : MonoBehaviour {
 
                     // The else branch runs on every later frame the shower stays in range, but
                     // ForceRemoveDragged and hiding the shower end the drag at once.
-                    if (v < 100)
+                    if (hairBlendShape.GetBlendShapeWeight(0) < 100)
                     {
                         hairBlendShape.SetBlendShapeWeight(0, showerProgress);
                     }
@@ -317,12 +316,11 @@ public class HomeScreen : MonoBehaviour {
                         // Dryer step: this runs only after shampooDoneCompletely, and it uses
                         // blend shape 1 with counter dryerProgress and the same 0.3-per-frame rate
                         // as the shower.
-                        float v = hairBlendShape.GetBlendShapeWeight(1);
                         roundIndication.SetActive(false);
                         dryerProgress += 0.3f;
                         MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", dryerProgress * 0.01f);
 
-                        if (v < 100)
+                        if (hairBlendShape.GetBlendShapeWeight(1) < 100)
                         {
                             hairBlendShape.SetBlendShapeWeight(1, dryerProgress);
                         }
@@ -351,11 +349,10 @@ public class HomeScreen : MonoBehaviour {
                     // progresses.
                     if (DragChecking.IsReach(draggables[4].transform.position, hairPos.position, 1f))
                     {
-                        float v = hairBlendShape.GetBlendShapeWeight(2);
                         dryerProgress -= 0.3f; cutProgress += 0.3f;
                         roundIndication.SetActive(false);
                         MainProgressBar.GetComponent<Renderer>().material.SetFloat("_CutOff", cutProgress * 0.01f);
-                        if (v < 100)
+                        if (hairBlendShape.GetBlendShapeWeight(2) < 100)
                         {
                             hairBlendShape.SetBlendShapeWeight(1, dryerProgress);
                             hairBlendShape.SetBlendShapeWeight(2, cutProgress);
@@ -519,7 +516,7 @@ public class HomeScreen : MonoBehaviour {
         yield return new WaitForSeconds(1f);
         Animation2D.DoAnimate(chairForHairWash, new Vector3(0f, 180f, 0f), Animation2D.AnimationMode.LocalEulerAngles, false, 0f, animCurve, 1f);
         yield return new WaitForSeconds(1f);
-        Animation2D.DoAnimate(chairForHairCut, new Vector3(0f, 0f, 0f), Animation2D.AnimationMode.LocalEulerAngles, false, 0f, animCurve, 1f);
+        Animation2D.DoAnimate(chairForHairCut, Vector3.zero, Animation2D.AnimationMode.LocalEulerAngles, false, 0f, animCurve, 1f);
         Animation2D.DoAnimate(mainCam.transform, new Vector3(12f, 140f, 0f), Animation2D.AnimationMode.LocalEulerAngles, false, 1f, animCurve, 1f);
         yield return new WaitForSeconds(2f);
         // The wet-hair shape is cleared only after the camera and chair moves have finished, about
@@ -823,8 +820,8 @@ public class HomeScreen : MonoBehaviour {
     }
     void CloseDoors()
     {
-        Animation2D.DoAnimate(door1, new Vector3(0f, 0f, 0f), Animation2D.AnimationMode.LocalEulerAngles, false, 0f, animCurve, 1f);
-        Animation2D.DoAnimate(door2, new Vector3(0f, 0f, 0f), Animation2D.AnimationMode.LocalEulerAngles, false, 0f, animCurve, 1f);
+        Animation2D.DoAnimate(door1, Vector3.zero, Animation2D.AnimationMode.LocalEulerAngles, false, 0f, animCurve, 1f);
+        Animation2D.DoAnimate(door2, Vector3.zero, Animation2D.AnimationMode.LocalEulerAngles, false, 0f, animCurve, 1f);
     }
 
     IEnumerator SitOnChairForHairWash()
