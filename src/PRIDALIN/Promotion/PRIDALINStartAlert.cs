@@ -165,11 +165,8 @@ namespace PRIDALIN.Promotion
 			No.text = alertData.buttonNoText;
 			Yes.text = alertData.buttonYesText;
 			
-			string NoBtnName = "PRIDALINStartAlert_No_Btn";
-			string YesBtnName = "PRIDALINStartAlert_Yes_Btn";
-			
-			No.name = NoBtnName;
-			Yes.name = YesBtnName;
+			No.name = "PRIDALINStartAlert_No_Btn";
+			Yes.name = "PRIDALINStartAlert_Yes_Btn";
 
             Debug.Log("Alert message : " + alertdata.backGroundMessage);
 			// A message that is null or shorter than 4 characters gets the default text. Otherwise
@@ -201,8 +198,8 @@ namespace PRIDALIN.Promotion
 				
 				Title.color = Yes.color = No.color = Color.white;
 				
-				TitleRenderer.sharedMaterial.color = new Color(0f,0f,1,1);
-				ButtonRenderer.sharedMaterial.color = new Color(0f,0f,1,1);
+				TitleRenderer.sharedMaterial.color = Color.blue;
+				ButtonRenderer.sharedMaterial.color = Color.blue;
 				MainBGRenderer.sharedMaterial.color = new Color(220f/255f,1,1,1);
 			}
 		}
@@ -238,9 +235,7 @@ namespace PRIDALIN.Promotion
 		/// </summary>
 		public void SetText(TextMesh txtMesh , float TextMaxLength){
 		
-			TextMesh mesh = txtMesh;
-			string CurentText = mesh.text.ToString();
-			string[] Words = CurentText.Split(' ');
+			string[] Words = txtMesh.text.Split(' ');
 			string FormedText = string.Empty;
 			
 			for (int i = 0; i < Words.Length; i++) {
@@ -249,25 +244,22 @@ namespace PRIDALIN.Promotion
 			
 				if(i == 0){
 					FormedText = Words[0];
-					CurentText = FormedText;
-					mesh.text = CurentText;
+					txtMesh.text = FormedText;
 				}
 	
 				if(i > 0){
 					FormedText = FormedText + " " + oneWord;
-					CurentText = FormedText;
-					mesh.text = CurentText;
+					txtMesh.text = FormedText;
 				}
 	
-				float width = mesh.GetComponent<Renderer>().bounds.size.x;
+				float width = txtMesh.GetComponent<Renderer>().bounds.size.x;
 
 				if(width > TextMaxLength){
 					// Cuts only the word and keeps the space before it, so "a bb" that overflows
 					// becomes "a \nbb".
 					FormedText = FormedText.Substring(0, FormedText.Length - oneWord.Length);
 					FormedText = FormedText + "\n" + oneWord;
-					CurentText = FormedText;
-					mesh.text = CurentText;
+					txtMesh.text = FormedText;
 				}
 			}
 		}
@@ -282,7 +274,7 @@ namespace PRIDALIN.Promotion
 				Hex = Hex.Substring(1).ToUpper();
 				
 				if(Hex == "000"){
-					return new Color(0,0,0,1);
+					return Color.black;
 				}
 
 				string R = Hex.Substring(0, 2);
@@ -291,9 +283,9 @@ namespace PRIDALIN.Promotion
 				
 				Color FinalColor = Color.white;
 				
-				FinalColor.r = (float)HexToInt(R) / 255f;
-				FinalColor.g = (float)HexToInt(G) / 255f;
-				FinalColor.b = (float)HexToInt(B) / 255f;
+				FinalColor.r = HexToInt(R) / 255f;
+				FinalColor.g = HexToInt(G) / 255f;
+				FinalColor.b = HexToInt(B) / 255f;
 
 				return FinalColor;
 			}
@@ -303,10 +295,7 @@ namespace PRIDALIN.Promotion
 			/// </summary>
 			int HexToInt(string hex)
 			{
-			    char charOne = hex[0];
-			    char charTwo = hex[1];
-			    int result = HexDigitToInt(charOne) * 16 + HexDigitToInt(charTwo);
-			    return result;
+			    return HexDigitToInt(hex[0]) * 16 + HexDigitToInt(hex[1]);
 			}
 
 		int HexDigitToInt(char hexChar)
@@ -317,8 +306,7 @@ namespace PRIDALIN.Promotion
 		    }
 		    else
 		    {
-		        int result = hexChar + 10 - 65; //10 because 'A' represents 10 and 65 is the ACSII value of 'A'
-		        return result;
+		        return hexChar + 10 - 65; //10 because 'A' represents 10 and 65 is the ASCII value of 'A'
 		    }
 		   
 		}
