@@ -98,7 +98,7 @@ public class HomeScreen : MonoBehaviour {
     float showerProgress=0; float dryerProgress=0; float cutProgress=0; float sweepProgress=0; float rubProgress=0;
     int leftEyeBlinkIndex = 0;
     int rightEyeBlinkIndex = 1;
-    bool isCorountine;
+    bool canRotate;
     float rotateAngle;
     public GameObject roundIndication;
     Vector3 scale;
@@ -602,7 +602,7 @@ public class HomeScreen : MonoBehaviour {
     {
         int i = 0;
         
-        isCorountine = false;
+        canRotate = false;
         // Nothing stops a second press from starting another rotation while one is running, and
         // both then add to the angle.
         while (i < rotateAngle)
@@ -612,14 +612,14 @@ public class HomeScreen : MonoBehaviour {
             i++;
         }
         
-        isCorountine = true;
+        canRotate = true;
 
     }
     IEnumerator startRotateInvers()
     {
         int i = 0;
         
-        isCorountine = false;
+        canRotate = false;
         while (i < rotateAngle)
         {
             Arrange.Instance.CenterPoint.transform.Rotate(0f, -1f, 0f);
@@ -627,7 +627,7 @@ public class HomeScreen : MonoBehaviour {
             i++;
         }
         
-        isCorountine = true;
+        canRotate = true;
 
 
     }
