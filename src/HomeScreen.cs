@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 using PRIDALIN;
 using PRIDALIN.Promotion;
@@ -102,8 +101,6 @@ public class HomeScreen : MonoBehaviour {
     float rotateAngle;
     public GameObject roundIndication;
     Vector3 scale;
-    
-    private static Dictionary<string, int> mt;
 
   
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 using PRIDALIN;
 
 public class UI_Reference : MonoBehaviour
@@ -25,8 +24,6 @@ public class UI_Reference : MonoBehaviour
 	public Texture[] hairTexture;
 	
 	public Transform[] button ;
-	
-	static Dictionary<string, int> ms;
 
 	
 	void Start () {
