@@ -87,14 +87,13 @@ public class AssignMeshFilterLightmapsToSkinMesh : MonoBehaviour {
 		// Config lines are matched to renderers by position, not by the name in parts[0]. The
 		// renderer order must match the order they had when AssignConfig ran. A missing or
 		// malformed line is caught, and the materials still get the shader.
-		string [] datasplited = configData.Split("\n"[0]);
+		string [] datasplited = configData.Split('\n');
 		for (int i=0; i<m_skinMeshRenderers.Length; i++) {
 			var renderer = m_skinMeshRenderers[i];
 			
 			Debug.Log(renderer);
 			try {
-				var curr = datasplited[i];
-				string [] parts = curr.Split(',');
+				string [] parts = datasplited[i].Split(',');
 				
 				Vector4 offset = new Vector4(
 					float.Parse(parts[1], CultureInfo.InvariantCulture),
@@ -174,7 +173,7 @@ public class AssignMeshFilterLightmapsToSkinMesh : MonoBehaviour {
 		public void AssignToSkinMesh() {
 
 			skinMeshRenderer.lightmapIndex = meshRenderer.lightmapIndex;
-			skinMeshRenderer.lightmapScaleOffset = (meshRenderer.lightmapScaleOffset);
+			skinMeshRenderer.lightmapScaleOffset = meshRenderer.lightmapScaleOffset;
 		}
 		
 		public void DestroyExtra() {

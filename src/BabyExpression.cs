@@ -56,8 +56,7 @@ public class BabyExpression : MonoBehaviour {
 		while(true)
 		{
 			// The int maximum is excluded, so the result is 1 to 4, matching the cases.
-			int rand=Random.Range(1,5);
-			switch (rand) {
+			switch (Random.Range(1,5)) {
 			case 1:
 				Sad(2);
 				break;

@@ -638,8 +638,7 @@ public class DressUpScript : MonoBehaviour {
 	/// </summary>
 	void PlayRandomParticle(){
 
-		int value = Random.Range(1,4);
-		switch(value)
+		switch(Random.Range(1,4))
 		{
 		case 1:  Invoke("PlayMakeUpParticle",0);
 		break;
@@ -702,8 +701,7 @@ public class DressUpScript : MonoBehaviour {
 			{
 				animatiomTime = 0;
 				BabyExpression.Instance.Sad(2);
-				int rnd = Random.Range(0,3);
-				switch(rnd)
+				switch(Random.Range(0,3))
 				{
 				case 0 : Baby.animator.CrossFade("turning hands left-right 0",0);
 						break;
